@@ -64,7 +64,7 @@ namespace Android
 
         static FieldInfo[] Fields(string kind) => app.GetTypes().First(t => t.FullName.EndsWith("Resource+" + kind)).GetFields();
 
-        public static int IdOf(string name, string kind = "Id") => (int)Fields(kind).First(f => f.Name == name).GetValue(null);
+        public static int IdOf(string name) => (int)Fields("Id").First(f => f.Name == name).GetValue(null);
 
         public static string NameOf(int id, string kind = "Id") => Fields(kind).FirstOrDefault(f => (int)f.GetValue(null) == id)?.Name;
 
