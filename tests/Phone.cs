@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 using Android;
-using Android.Views;
 using Android.Widget;
 using Xunit;
 
@@ -49,7 +48,7 @@ static class Phone
     public static void Type(string id, string text) => ((TextView)Host.Find(id)).Text = text;
 
     public static string[] Rows(string id) =>
-        ((AdapterView)Host.Find(id)).Rows.Select(r => string.Join(" | ", ((ViewGroup)r).Children.Select(c => ((TextView)c).Text))).ToArray();
+        ((AdapterView)Host.Find(id)).Rows.Select(Host.Texts).ToArray();
 
     public static string Toast() { lock (Host.Lock) return Host.Toasts.LastOrDefault(); }
 

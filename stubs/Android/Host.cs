@@ -25,7 +25,7 @@ namespace Android
         public static readonly List<Activity> Stack = new List<Activity>();
         public static readonly List<string> Toasts = new List<string>();
         public static readonly List<Intent> Outside = new List<Intent>();
-        public static readonly Dictionary<string, Dictionary<string, object>> Preferences = new Dictionary<string, Dictionary<string, object>>();
+        internal static readonly Dictionary<string, Dictionary<string, object>> Preferences = new Dictionary<string, Dictionary<string, object>>();
         internal static readonly HashSet<ProgressDialog> Progress = new HashSet<ProgressDialog>();
         internal static DateTime ProgressChanged;
         public static AlertDialog Dialog;
@@ -74,6 +74,12 @@ namespace Android
             int id = IdOf(name);
             return Dialog?.View.FindViewById(id) ?? Top.FindViewById(id);
         }
+
+        /// <summary>The texts of a view and of the views inside it, as one line.</summary>
+        public static string Texts(View view) => string.Join(" | ", TextsOf(view));
+
+        static IEnumerable<string> TextsOf(View view) =>
+            view is Widget.TextView t ? new[] { t.Text } : view is ViewGroup g ? g.Children.SelectMany(TextsOf) : Enumerable.Empty<string>();
 
         /// <summary>The action bar's Up.</summary>
         public static bool Up() => Top.OnOptionsItemSelected(new MenuItem { ItemId = Resource.Id.Home });

@@ -1,8 +1,6 @@
 // Stand-in for the phone, which can't be had here: starts the app's launcher activity, then takes typed
 // touches, one a line, and prints the screen after each.
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Android;
@@ -65,10 +63,7 @@ static void Print(View view)
     if (view is AdapterView list)
     {
         int n = 0;
-        foreach (View row in list.Rows) Console.WriteLine($"  [{n++}] " + string.Join(" | ", Texts(row)));
+        foreach (View row in list.Rows) Console.WriteLine($"  [{n++}] " + Host.Texts(row));
     }
     else if (view is ViewGroup group) group.Children.ForEach(Print);
 }
-
-static IEnumerable<string> Texts(View view) =>
-    view is TextView t ? new[] { t.Text } : view is ViewGroup g ? g.Children.SelectMany(Texts) : Enumerable.Empty<string>();
