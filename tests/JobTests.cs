@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Android;
 using Android.Widget;
@@ -28,6 +29,14 @@ public class JobTests
         LogIn("9000000001", "wrong");
         Until(() => Toast().StartsWith("Invalid Phone number and Password"));
         Assert.IsType<ActivityLogin>(Host.Top);
+        string backend = Goals.Utility.API_URL;
+        Goals.Utility.API_URL = backend + "gone/";
+        try
+        {
+            LogIn("9000000001", "asha123");
+            Until(() => Toast() == "Something went wrong");
+        }
+        finally { Goals.Utility.API_URL = backend; }
         LogIn("9000000001", "asha123");
         On<NotificationActivity>();
         Assert.Equal(3, Rows("gridNews").Length);
@@ -129,12 +138,18 @@ public class JobTests
         Tap("btnrecharge");
         Until(() => Toast() == "Please insert a valid amount");
         Assert.IsType<Recharge_Activity>(Host.Top);
-        Type("txtamount", "30");
+        Type("txtamount", "12.5");
         Tap("btnrecharge");
         On<MenuActivity>();
-        Tap("trans_hist");
-        On<HistoryActivity>();
-        Assert.StartsWith("Pending | ₹ 30 | 9000000004 | ", Assert.Single(Rows("history_list")));
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+        try
+        {
+            Tap("trans_hist");
+            On<HistoryActivity>();
+            Assert.StartsWith("Pending | ₹ 12,5 | 9000000004 | ", Assert.Single(Rows("history_list")));
+        }
+        finally { CultureInfo.CurrentCulture = culture; }
     }
 
     [Fact]

@@ -51,10 +51,10 @@ namespace Goals.Adapter
             var textvStatus = view.FindViewById<TextView>(Resource.Id.actionType);
             var textviewdate = view.FindViewById<TextView>(Resource.Id.actDate);
             bool itemPosition = _catList[position].IsGiven;
-            // Date must match "dd-MM-yyyy hh:mm tt" exactly, with the AM/PM marker read in the
-            // current culture. Otherwise a FormatException escapes GetView and stops the list from
+            // Date must match "dd-MM-yyyy hh:mm tt" exactly, with the invariant AM/PM marker that the
+            // server sends. Otherwise a FormatException escapes GetView and stops the list from
             // drawing.
-            System.DateTime dt = System.DateTime.ParseExact(_catList[position].Date, "dd-MM-yyyy hh:mm tt", null);
+            System.DateTime dt = System.DateTime.ParseExact(_catList[position].Date, "dd-MM-yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
             
 
 

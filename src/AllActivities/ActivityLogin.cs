@@ -67,39 +67,47 @@ namespace Goals.AllActivities
                         if (code == "0")
                         {
                             mDialog.Dismiss();
-                            Looper.Prepare();
-                            Utility.UsrReferal = js.GetString("mUsrReferal");
-                            Utility.UserId = js.GetString("mUsr");
-                            Utility.UserName = uname.Text.ToString();
+                            RunOnUiThread(() =>
+                            {
+                                Utility.UsrReferal = js.GetString("mUsrReferal");
+                                Utility.UserId = js.GetString("mUsr");
+                                Utility.UserName = uname.Text.ToString();
 
-                            Toast.MakeText(this, js.GetString("info"), ToastLength.Short).Show();
-                            string phno = uname.Text.ToString();
-                            sm = new Class.SessionLogin(this);
-                            sm.setSavedPassword(pass.Text.ToString());
-                            sm.setSavedUserName(uname.Text.ToString());
-                            sm.setSavedUserId(js.GetString("mUsr"));
-                            sm.setUserLoggedIn(true);
-                            sm.setKEY_Referral(Utility.UsrReferal);
-                            Intent intentlogin = new Intent(this, typeof(MainActivity));
-                            StartActivity(intentlogin);
-                            Finish();
-                            Looper.Loop();
+                                Toast.MakeText(this, js.GetString("info"), ToastLength.Short).Show();
+                                string phno = uname.Text.ToString();
+                                sm = new Class.SessionLogin(this);
+                                sm.setSavedPassword(pass.Text.ToString());
+                                sm.setSavedUserName(uname.Text.ToString());
+                                sm.setSavedUserId(js.GetString("mUsr"));
+                                sm.setUserLoggedIn(true);
+                                sm.setKEY_Referral(Utility.UsrReferal);
+                                Intent intentlogin = new Intent(this, typeof(MainActivity));
+                                StartActivity(intentlogin);
+                                Finish();
+                            });
                         }
                         else if (code == "1")
                         {
                             mDialog.Dismiss();
-                            Looper.Prepare();
-                            Toast.MakeText(this, "Invalid Phone number and Password Please try again....", ToastLength.Short).Show();
-                            Looper.Loop();
+                            RunOnUiThread(() =>
+                            {
+                                Toast.MakeText(this, "Invalid Phone number and Password Please try again....", ToastLength.Short).Show();
+                            });
                         }
                         else
                         {
                             mDialog.Dismiss();
-                            Looper.Prepare();
-                            Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show();
-                            Looper.Loop();
+                            RunOnUiThread(() =>
+                            {
+                                Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show();
+                            });
                         }
                     });
+                    asdf.ContinueWith(t =>
+                    {
+                        mDialog.Dismiss();
+                        RunOnUiThread(() => Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show());
+                    }, TaskContinuationOptions.OnlyOnFaulted);
                 }
             };
             //Create Account page
@@ -140,7 +148,7 @@ namespace Goals.AllActivities
             {
 
 
-                dialog.Hide();
+                dialog.Dismiss();
 
             };
         }

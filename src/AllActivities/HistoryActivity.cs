@@ -99,7 +99,7 @@ namespace Goals.AllActivities
                             }
                             else { pay.IsGiven = true; }
                             pay.No = c.GetString("No");
-                            pay.ReqstAmt = Convert.ToDecimal(c.GetString("ReqstAmt"));
+                            pay.ReqstAmt = Convert.ToDecimal(c.GetString("ReqstAmt"), System.Globalization.CultureInfo.InvariantCulture);
                             pay.Date = c.GetString("Date");
 
                             historylist.Add(pay);
@@ -109,6 +109,7 @@ namespace Goals.AllActivities
                 catch (Org.Json.JSONException e)
                 {
                     e.PrintStackTrace();
+                    Toast.MakeText(Utility.con, "Something went wrong", ToastLength.Short).Show();
                 }
             }
         }

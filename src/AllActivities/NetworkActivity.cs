@@ -86,6 +86,7 @@ namespace Goals.AllActivities
             catch (Org.Json.JSONException e)
             {
                 e.PrintStackTrace();
+                Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show();
             }
 
         }

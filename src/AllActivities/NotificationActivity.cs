@@ -78,6 +78,7 @@ namespace Goals.AllActivities
             catch (Org.Json.JSONException e)
             {
                 e.PrintStackTrace();
+                Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show();
             }
 
         }
@@ -112,7 +113,7 @@ namespace Goals.AllActivities
             {
 
 
-                dialog.Hide();
+                dialog.Dismiss();
 
             };
         }

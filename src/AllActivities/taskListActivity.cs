@@ -66,8 +66,8 @@ namespace Goals.AllActivities
         }
         /// <summary>
         /// Contains no await, so it finishes synchronously. A malformed body or a missing
-        /// "tasklist" key throws JSONException, which is caught here and leaves the list empty, so
-        /// the grid shows no items.
+        /// "tasklist" key throws JSONException, which is caught here and toasted; the list stays
+        /// empty, so the grid shows no items.
         /// </summary>
         private async Task ParseAndDisplay(string json)
         {
@@ -89,6 +89,7 @@ namespace Goals.AllActivities
             catch (JSONException e)
             {
                 e.PrintStackTrace();
+                Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show();
             }
         }
        

@@ -32,6 +32,8 @@ namespace Android.App
         public void StartActivity(Intent intent) => Host.Start(intent);
         public void StartActivity(Type type) => Host.Start(new Intent(this, type));
         public void Finish() { lock (Host.Lock) Host.Stack.Remove(this); }
+        /// <summary>The stand-in has no UI thread: the action runs at once, on the caller's thread.</summary>
+        public void RunOnUiThread(Action action) => action();
         public void FinishAffinity() { lock (Host.Lock) { Host.Stack.Clear(); Host.Dialog = null; } }
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
@@ -59,7 +61,7 @@ namespace Android.App
         public View View { get; private set; }
         public Window Window { get; } = new Window();
         public void Show() { lock (Host.Lock) Host.Dialog = this; }
-        public void Hide() { lock (Host.Lock) if (Host.Dialog == this) Host.Dialog = null; }
+        public void Dismiss() { lock (Host.Lock) if (Host.Dialog == this) Host.Dialog = null; }
 
         public class Builder
         {

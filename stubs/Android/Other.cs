@@ -6,13 +6,6 @@ using Android.Views;
 namespace Android.OS
 {
     public class Bundle { }
-
-    /// <summary>The stand-in has no message loop: both return at once.</summary>
-    public static class Looper
-    {
-        public static void Prepare() { }
-        public static void Loop() { }
-    }
 }
 
 namespace Android.Graphics
