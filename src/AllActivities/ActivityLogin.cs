@@ -57,12 +57,11 @@ namespace Goals.AllActivities
                     mDialog.SetMessage("Loading data...");
                     mDialog.SetCancelable(false);
                     mDialog.Show();
-                    var asdf = Task.Run(async () =>
+                    var loginTask = Task.Run(async () =>
                     {
-                        var flag = await Utility.GetPostDataasync(url, postData);
+                        string response = await Utility.GetPostDataasync(url, postData);
 
-                        string jsonstr = flag;
-                        Org.Json.JSONObject js = new Org.Json.JSONObject(jsonstr);
+                        Org.Json.JSONObject js = new Org.Json.JSONObject(response);
                         string code = js.GetString("flag");
                         if (code == "0")
                         {
@@ -71,13 +70,12 @@ namespace Goals.AllActivities
                             {
                                 Utility.UsrReferal = js.GetString("mUsrReferal");
                                 Utility.UserId = js.GetString("mUsr");
-                                Utility.UserName = uname.Text.ToString();
+                                Utility.UserName = uname.Text;
 
                                 Toast.MakeText(this, js.GetString("info"), ToastLength.Short).Show();
-                                string phno = uname.Text.ToString();
                                 sm = new Class.SessionLogin(this);
-                                sm.setSavedPassword(pass.Text.ToString());
-                                sm.setSavedUserName(uname.Text.ToString());
+                                sm.setSavedPassword(pass.Text);
+                                sm.setSavedUserName(uname.Text);
                                 sm.setSavedUserId(js.GetString("mUsr"));
                                 sm.setUserLoggedIn(true);
                                 sm.setKEY_Referral(Utility.UsrReferal);
@@ -103,7 +101,7 @@ namespace Goals.AllActivities
                             });
                         }
                     });
-                    asdf.ContinueWith(t =>
+                    loginTask.ContinueWith(t =>
                     {
                         mDialog.Dismiss();
                         RunOnUiThread(() => Toast.MakeText(this, "Something went wrong", ToastLength.Short).Show());
