@@ -16,7 +16,7 @@ namespace Goals
     public static class Utility
     {
         public static Context con;
-        public static string mystring;
+        public static string EncryptedUserName;
         public static string IMEI;
         public static string UserId;
         public static string UserName;
@@ -35,7 +35,7 @@ namespace Goals
         public static void GetRendamKey()
         {
             Class.SessionRendam smr = new Class.SessionRendam(con);
-            smr.setRandomKey(mystring + new Random().Next(100000, 999999));
+            smr.setRandomKey(EncryptedUserName + new Random().Next(100000, 999999));
         }
 
         public static async Task<string> GetPostDataasync(string url, Org.Json.JSONObject postData)

@@ -40,7 +40,7 @@ namespace Goals.AllActivities
                     Class.Encrypt en = new Class.Encrypt();
                     string s = en.Encrypts(uname.Text.Trim(), Class.Encrypt.CryptoTypes.encTypeRC2);
                     s = s.Replace("=", "");
-                    Utility.mystring = s;
+                    Utility.EncryptedUserName = s;
 
                     Utility.Getmykey();
                     Utility.GetRendamKey();
