@@ -43,7 +43,7 @@ namespace Goals.AllActivities
             LinearLayout lnrlout = (LinearLayout)FindViewById(Resource.Id.ads);
             Android.Gms.Ads.AdView banner = Utility.CallBanner(Utility.con);
             lnrlout.AddView(banner);
-            imgback.Alpha = (float)0.5;
+            imgback.Alpha = 0.5f;
 
             imgback.Click += (obj, evt) =>
             {
@@ -67,10 +67,9 @@ namespace Goals.AllActivities
             Org.Json.JSONObject postData = new Org.Json.JSONObject();
             postData.Put("WUSERID", sm.getSavedUserId());
             postData.Put("WSPECIALKEY", smt.getRandomKey());
-            var flag = await Utility.GetPostDataasync(url, postData);
-            string his = flag;
+            string response = await Utility.GetPostDataasync(url, postData);
 
-            Org.Json.JSONObject js = new Org.Json.JSONObject(his);
+            Org.Json.JSONObject js = new Org.Json.JSONObject(response);
 
             if (js.Has("flag"))
             {

@@ -34,7 +34,7 @@ namespace Goals.AllActivities
             LinearLayout lnrlout = (LinearLayout)FindViewById(Resource.Id.ads);
             Android.Gms.Ads.AdView banner = Utility.CallBanner(Utility.con);
             lnrlout.AddView(banner);
-            imgback.Alpha = (float)0.5;
+            imgback.Alpha = 0.5f;
 
             imgback.Click += (obj, evt) =>
             {
@@ -48,9 +48,8 @@ namespace Goals.AllActivities
             sm = new Class.SessionLogin(Utility.con);
             Org.Json.JSONObject postData = new Org.Json.JSONObject();
             postData.Put("TREEUSERID", sm.getSavedUserId());
-            var flag = await Utility.GetPostDataasync(url, postData);
-            string net = flag;
-            await ParseAndDisplay(net);
+            string response = await Utility.GetPostDataasync(url, postData);
+            await ParseAndDisplay(response);
 
             Adapter.NetworkAdapter adapter = new Adapter.NetworkAdapter(networklist, this);
             var listView = FindViewById<GridView>(Resource.Id.listview_network);
@@ -72,10 +71,6 @@ namespace Goals.AllActivities
                     {
                         Org.Json.JSONObject c = array.GetJSONObject(i);
                         Model.ListModel list = new Model.ListModel();
-                        String mUsr = c.GetString("mUsr");
-                        String mUsrName = c.GetString("mUsrName");
-                        String child = c.GetString("child");
-
                         list.ChildCount = c.GetString("mUsr");
                         list.ChaildName = c.GetString("mUsrName");
                         list.child = c.GetString("child");

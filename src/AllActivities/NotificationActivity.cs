@@ -40,9 +40,8 @@ namespace Goals.AllActivities
             mDialog.SetCancelable(false);
             mDialog.Show();
 
-            var flag = await Utility.GetPostDataasync(url, null);
-            String data = flag;
-            await ParseAndDisplay(data);
+            string response = await Utility.GetPostDataasync(url, null);
+            await ParseAndDisplay(response);
             Adapter.NewsAdapter adapter = new Adapter.NewsAdapter(NewsList, this);
             var gridView = FindViewById<GridView>(Resource.Id.gridNews);
             gridView.Adapter = adapter;
