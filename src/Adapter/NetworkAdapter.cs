@@ -52,9 +52,9 @@ namespace Goals.Adapter
             var textUserlist = view.FindViewById<TextView>(Resource.Id.networkUser);
             var textUsername = view.FindViewById<TextView>(Resource.Id.Usernamenetworklist);
             var textjoindate = view.FindViewById<TextView>(Resource.Id.joiningdatelist);
-            // The view with id joiningdatelist displays ChildCount.
-            textjoindate.Text = _networkList[position].ChildCount;
-            textUsername.Text = _networkList[position].ChaildName;
+            // The view with id joiningdatelist displays the child's id.
+            textjoindate.Text = _networkList[position].ChildId;
+            textUsername.Text = _networkList[position].ChildName;
             textUserlist.Text = _networkList[position].child;
             return view;
         }

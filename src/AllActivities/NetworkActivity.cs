@@ -71,8 +71,8 @@ namespace Goals.AllActivities
                     {
                         Org.Json.JSONObject c = array.GetJSONObject(i);
                         Model.ListModel list = new Model.ListModel();
-                        list.ChildCount = c.GetString("mUsr");
-                        list.ChaildName = c.GetString("mUsrName");
+                        list.ChildId = c.GetString("mUsr");
+                        list.ChildName = c.GetString("mUsrName");
                         list.child = c.GetString("child");
                         networklist.Add(list);
                     }
