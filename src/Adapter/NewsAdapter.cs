@@ -18,13 +18,13 @@ namespace Goals.Adapter
     internal class NewsAdapter : BaseAdapter
     {
         Context context;
-        private List<string> _catList;
+        private List<string> _newsList;
         private Activity _activity;
 
-        public NewsAdapter(List<string> catList, Activity activity)
+        public NewsAdapter(List<string> newsList, Activity activity)
         {
             this.context = activity;
-            _catList = catList;
+            _newsList = newsList;
             this._activity = activity;
         }
 
@@ -50,14 +50,14 @@ namespace Goals.Adapter
 
             var textviewtitle = view.FindViewById<TextView>(Resource.Id.textViewTitle);
             // The text goes in as received, with no trimming or formatting.
-            textviewtitle.Text = _catList[position];
+            textviewtitle.Text = _newsList[position];
             return view;
         }
 
 
         public override int Count
         {
-            get { return _catList.Count; }
+            get { return _newsList.Count; }
         }
 
     }

@@ -19,13 +19,13 @@ namespace Goals.Adapter
     internal class PaytmHistoryAdapter : BaseAdapter
     {
         Context context;
-        private List<PaytmModel> _catList;
+        private List<PaytmModel> _historyList;
         private Activity _activity;
 
-        public PaytmHistoryAdapter(Context context, List<PaytmModel> catList, Activity activity)
+        public PaytmHistoryAdapter(Context context, List<PaytmModel> historyList, Activity activity)
         {
             this.context = context;
-            _catList = catList;
+            _historyList = historyList;
             this._activity = activity;
         }
 
@@ -50,16 +50,16 @@ namespace Goals.Adapter
             var textviewCount = view.FindViewById<TextView>(Resource.Id.counttrXn);
             var textvStatus = view.FindViewById<TextView>(Resource.Id.actionType);
             var textviewdate = view.FindViewById<TextView>(Resource.Id.actDate);
-            bool itemPosition = _catList[position].IsGiven;
+            bool isGiven = _historyList[position].IsGiven;
             // Date must match "dd-MM-yyyy hh:mm tt" exactly, with the invariant AM/PM marker that the
             // server sends. Otherwise a FormatException escapes GetView and stops the list from
             // drawing.
-            System.DateTime dt = System.DateTime.ParseExact(_catList[position].Date, "dd-MM-yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+            System.DateTime dt = System.DateTime.ParseExact(_historyList[position].Date, "dd-MM-yyyy hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
             
 
 
             // IsGiven true is shown as "Success"; anything else is shown as "Pending".
-            if (itemPosition)
+            if (isGiven)
             {
                 textvStatus.Text = "Success";
             }
@@ -72,15 +72,15 @@ namespace Goals.Adapter
             // from the server string.
             textviewdate.Text = dt.ToString();
             // Prefixes the rupee sign and a space; the amount itself is not formatted.
-            textviewprice.Text = "₹ " + _catList[position].ReqstAmt;
-            textviewCount.Text = _catList[position].No.ToString();
+            textviewprice.Text = "₹ " + _historyList[position].ReqstAmt;
+            textviewCount.Text = _historyList[position].No;
             return view;
         }
 
 
         public override int Count
         {
-            get { return _catList.Count; }
+            get { return _historyList.Count; }
         }
 
     }

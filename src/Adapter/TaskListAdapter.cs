@@ -19,13 +19,13 @@ namespace Goals.Adapter
     internal class TaskViewListAdapter : BaseAdapter
     {
         Context context;
-        private List<string> _catList;
+        private List<string> _taskList;
         private Activity _activity;
 
-        public TaskViewListAdapter(List<string> catList, Activity activity)
+        public TaskViewListAdapter(List<string> taskList, Activity activity)
         {
             this.context = activity;
-            _catList = catList;
+            _taskList = taskList;
             this._activity = activity;
         }
 
@@ -51,14 +51,14 @@ namespace Goals.Adapter
 
             var textviewtask = view.FindViewById<TextView>(Resource.Id.tasklistname);
             // Adds no separator, so "7" is shown as "Task7".
-            textviewtask.Text = "Task" + _catList[position];
+            textviewtask.Text = "Task" + _taskList[position];
             return view;
         }
 
 
         public override int Count
         {
-            get { return _catList.Count; }
+            get { return _taskList.Count; }
         }
 
     }
