@@ -30,7 +30,7 @@ namespace Goals.AllActivities
             ActionBar.SetDisplayHomeAsUpEnabled(true);
             ActionBar.SetBackgroundDrawable(new ColorDrawable(Color.ParseColor("#F04A3C")));
             LinearLayout ln_task_list = FindViewById<LinearLayout>(Resource.Id.task_list);
-            LinearLayout ln_transfer = FindViewById<LinearLayout>(Resource.Id.recharge);
+            LinearLayout ln_recharge = FindViewById<LinearLayout>(Resource.Id.recharge);
             LinearLayout ln_trans_hist = FindViewById<LinearLayout>(Resource.Id.trans_hist);
             LinearLayout ln_merchant = FindViewById<LinearLayout>(Resource.Id.merchant);
             LinearLayout ln_rating = FindViewById<LinearLayout>(Resource.Id.rating);
@@ -53,7 +53,7 @@ namespace Goals.AllActivities
             };
 
             //Recharge
-            ln_transfer.Click += (obj, evt) =>
+            ln_recharge.Click += (obj, evt) =>
             {
                 mDialog.Show();
 
@@ -95,13 +95,13 @@ namespace Goals.AllActivities
             //Subscribe
             ln_subscribe.Click += (obj, evt) =>
             {
-                openurib(Utility.subscribe);
+                openUrl(Utility.subscribe);
             };
 
             //JoinTelegram
             ln_join_tele.Click += (obj, evt) =>
             {
-                openurib(Utility.JoinTelegram);
+                openUrl(Utility.JoinTelegram);
             };
 
 
@@ -109,7 +109,7 @@ namespace Goals.AllActivities
             //Privacy Policy
             ln_policy.Click += (obj, evt) =>
             {
-                openurib(Utility.Privacy);
+                openUrl(Utility.Privacy);
             };
 
             //logOut
@@ -124,17 +124,17 @@ namespace Goals.AllActivities
 
 
         }
-        private void openurib(String ur)
+        private void openUrl(String url)
         {
-            Android.Net.Uri uriUrl = Android.Net.Uri.Parse(ur);
+            Android.Net.Uri uriUrl = Android.Net.Uri.Parse(url);
             Intent launchBrowser = new Intent(Intent.ActionView, uriUrl);
             this.StartActivity(launchBrowser);
 
         }
         private void share()
         {
-            string i = sm.getKEY_Referral();
-            string t1 = "Refer to your Friend with referral code= " + i + " and get Free mobile Recharge ";
+            string referral = sm.getKEY_Referral();
+            string t1 = "Refer to your Friend with referral code= " + referral + " and get Free mobile Recharge ";
             string t2 = "Download app:";
             Intent sharingIntent = new Intent(Android.Content.Intent.ActionSend);
             sharingIntent.SetType("text/plain");
@@ -147,7 +147,7 @@ namespace Goals.AllActivities
             bool launched = false;
             try
             {
-                Android.Net.Uri uriUrl = Android.Net.Uri.Parse(uri.ToString());
+                Android.Net.Uri uriUrl = Android.Net.Uri.Parse(uri);
                 Intent launchBrowser = new Intent(Intent.ActionView, uriUrl);
                 StartActivity(launchBrowser);
                 launched = true;

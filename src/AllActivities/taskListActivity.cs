@@ -55,9 +55,9 @@ namespace Goals.AllActivities
                 mDialog.Show();
                 // Each entry must be an integer string, e.g. "12" gives taskno 12. Any other text
                 // throws FormatException in the click handler.
-                int position = Convert.ToInt32(TaskList[e.Position]);
+                int taskno = Convert.ToInt32(TaskList[e.Position]);
                 Intent intent = new Intent(this, typeof(TaskActivity));
-                intent.PutExtra("taskno", position);
+                intent.PutExtra("taskno", taskno);
                 StartActivity(intent);
                 mDialog.Dismiss();
             };
